@@ -65,6 +65,10 @@ public static class Scenes
         target.closestArrow = Child(player, "Arrow");
         target.objText = Make<Text>("Closest");
 
+        orbitThing orbit = Make<orbitThing>("Orbit Preview");
+        orbit.transform.position = new Vector3(700, 0, 0);
+        orbit.startVelZ = 50;
+
         SolarSystem system = Make<SolarSystem>("Solar System");
         system.sim = true;
         system.names = new[] { "Mercury", "Venus", "Earth", "Mars", "Jupiter" };
@@ -78,10 +82,6 @@ public static class Scenes
         field.asteroid = GameObject.CreatePrimitive(PrimitiveType.Sphere);
         field.asteroid.name = "Asteroid";
         field.asteroid.transform.position = new Vector3(0, 5000, 0);
-
-        orbitThing orbit = Make<orbitThing>("Orbit Preview");
-        orbit.transform.position = new Vector3(700, 0, 0);
-        orbit.startVelZ = 50;
     }
 
     static void Rentry()

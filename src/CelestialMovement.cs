@@ -33,10 +33,9 @@ public class CelestialMovement : MonoBehaviour
             GameObject body = CelestialBody.gameObject;
             rb = body.gameObject.GetComponent<Rigidbody>();
 
-            // Each body's mass is overwritten with the caller's mass so the same force moves
-            // everything alike.
-            rb.mass = mass;
-            rb.AddRelativeForce(movement * force);
+            // The force is scaled by the body's mass over the caller's, so everything moves
+            // alike in world space and keeps its own mass.
+            rb.AddForce(movement * (force * rb.mass / mass));
             // speed keeps the velocity of the last body in the loop, which the display reads as
             // the ship's speed.
             speed = rb.velocity.magnitude;

@@ -36,9 +36,9 @@ public class Controller : MonoBehaviour
         pitch(xI);
         float throttle = Input.GetAxis("throttle");
         print(currentThrottle);
-        // World thrust is applied only on frames with throttle input, using the throttle from
-        // before this frame's change.
-        if (throttle != 0)
+        // World thrust is applied on every frame the throttle is above zero, using the throttle
+        // from before this frame's change.
+        if (currentThrottle != 0)
         {
             // The direction is negated because moving the world backward reads as the ship moving
             // forward.
@@ -56,8 +56,11 @@ public class Controller : MonoBehaviour
             // seconds.
             psmain.startLifetime = currentThrottle / 100f * 0.2f;
         
+    }
 
-        // GetKeyDown in FixedUpdate can miss presses that fall between physics steps.
+    void Update()
+    {
+        // Read each frame, as GetKeyDown in FixedUpdate can miss presses between physics steps.
         if (Input.GetKeyDown("space"))
         {
             stabilize();

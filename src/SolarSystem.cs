@@ -28,7 +28,7 @@ public class SolarSystem : MonoBehaviour
     }
 
     /// <summary>
-    /// The sun is centered on this object, frozen in place, and heavy, so it anchors the system.
+    /// The sun is centered on this object and heavy, so it anchors the system.
     /// </summary>
     void makeSun()
     {
@@ -36,7 +36,7 @@ public class SolarSystem : MonoBehaviour
         sun.transform.position = new Vector3(transform.position.x,transform.position.y,transform.position.z);
         sun.transform.localScale = new Vector3(1000f,1000f,1000f);
         //sim
-        oldPos = sun.transform.position;
+        oldPos = sun.transform.position + new Vector3(sun.transform.localScale.x / 2, 0, 0);
         Rigidbody oRb = sun.AddComponent<Rigidbody>();
         // With sim off no gravity runs and the bodies are static props.
         if (sim)
@@ -51,15 +51,16 @@ public class SolarSystem : MonoBehaviour
         sun.gameObject.name = "Sun";
         sun.GetComponent<Renderer>().material = sunMat;
         light.transform.position = sun.transform.position;
-        // Position is frozen so the pull of planets never moves the sun.
-        oRb.constraints = RigidbodyConstraints.FreezePosition;
+        light.transform.SetParent(sun.transform);
+        // Position is left free so thrust moves the sun with the world; planets never pull it.
+        oRb.constraints = RigidbodyConstraints.None;
     }
 
     void makeObj()
     {
         GameObject obj = GameObject.CreatePrimitive(PrimitiveType.Sphere);
         // oldPos is advanced inline, so each planet sits 200 to 1000 units farther along x than
-        // the last: the first at 200 to 1000 from the sun's center.
+        // the last: the first at 200 to 1000 from the sun's surface.
         obj.transform.position = new Vector3(oldPos.x += Random.Range(200f,1000f),oldPos.y,oldPos.z);
         obj.gameObject.name = names[Random.Range(0,names.Length)];
         obj.transform.parent = gameObject.transform;

@@ -25,11 +25,11 @@ public class orbitThing : MonoBehaviour
 
     void throwIndicator()
     {
-        // These are one-time forces rather than velocities; with mass 1 in a single step they set
-        // the launch speed.
-        indicatorRb.AddForce(gameObject.transform.right * startVelX);
-        indicatorRb.AddForce(gameObject.transform.up * startVelY);
-        indicatorRb.AddForce(gameObject.transform.forward * startVelZ);
+        // Each start velocity is added at once along the object's own axis, setting the launch
+        // speed.
+        indicatorRb.AddForce(gameObject.transform.right * startVelX, ForceMode.VelocityChange);
+        indicatorRb.AddForce(gameObject.transform.up * startVelY, ForceMode.VelocityChange);
+        indicatorRb.AddForce(gameObject.transform.forward * startVelZ, ForceMode.VelocityChange);
     }
 
     void createIndicator()

@@ -40,7 +40,7 @@ public class FlightTests
     }
 
     [Fact]
-    public void ThrottleSetsTheFlamePushesTheWorldBackWhileHeldAndStaysBetween0And100()
+    public void ThrottleSetsTheFlamePushesTheWorldBackWhileAbove0AndStaysBetween0And100()
     {
         Controller ship = Ship();
         Play("1 throttle=1");
@@ -49,7 +49,7 @@ public class FlightTests
         Assert.True(Find<Rigidbody>("Asteroid(Clone)").velocity.z < 0);
         float speed = ship.CM.speed;
         Play("0.2");
-        Assert.Equal(speed, ship.CM.speed);
+        Assert.NotEqual(speed, ship.CM.speed);
         ship.transform.position += new Vector3(0, 3000, 0);
         Play("3 throttle=1");
         Assert.Equal(100, ship.currentThrottle);

@@ -17,9 +17,8 @@ public class WorldTests
         Assert.Equal(system.light.transform.position, sun.position);
         Assert.Equal(1000, sun.transform.localScale.x);
         Assert.Equal(1000, sun.mass);
-        Assert.Equal(RigidbodyConstraints.FreezePosition, sun.constraints);
         Assert.Same(system.sunMat, sun.GetComponent<Renderer>().material);
-        float x = sun.position.x;
+        float x = sun.position.x + 500;
         Assert.Equal(5, Planets().Length);
         foreach (GameObject planet in Planets())
         {
@@ -29,6 +28,12 @@ public class WorldTests
             Assert.Equal(9, planet.layer);
             Assert.InRange(planet.transform.localScale.x, 10, 60);
             Assert.Equal(system.StartVel, planet.GetComponent<Rigidbody>().velocity.z);
+        }
+        for (int i = 0; i < 8; i++)
+        {
+            Load(1);
+            Play("");
+            Assert.InRange(Planets()[0].transform.position.x - Find<Rigidbody>("Sun").position.x, 699, 1500);
         }
     }
 
@@ -62,7 +67,7 @@ public class WorldTests
         orbitThing orbit = Find<orbitThing>("Orbit Preview");
         orbit.transform.position = Find<Transform>("Solar System").position;
         Play("");
-        Assert.Equal(orbit.transform.forward * (orbit.startVelZ * Time.deltaTime), Find<Rigidbody>("Orbit indicator").velocity);
+        Assert.Equal(orbit.transform.forward * orbit.startVelZ, Find<Rigidbody>("Orbit indicator").velocity);
     }
 
     [Fact]
@@ -73,7 +78,7 @@ public class WorldTests
         orbit.transform.rotation = new Quaternion(0.70710677f, 0, 0, 0.70710677f);
         Play("");
         Rigidbody indicator = Find<Rigidbody>("Orbit indicator");
-        Assert.Equal(-orbit.startVelZ * Time.deltaTime, indicator.velocity.y, 1e-4);
+        Assert.Equal(-orbit.startVelZ, indicator.velocity.y, 1e-4);
         float pulled = indicator.velocity.x;
         Play("1");
         Assert.True(indicator.velocity.x < pulled && pulled < 0);
@@ -100,21 +105,23 @@ public class WorldTests
     }
 
     [Fact]
-    public void WorldMovementPushesEachBodyInItsOwnFrameOrInWorldSpace()
+    public void WorldMovementPushesEveryBodyAlikeInWorldSpace()
     {
         Game();
         CelestialMovement world = Find<CelestialMovement>("Celestial");
+        Rigidbody sun = Find<Rigidbody>("Sun");
         Rigidbody planet = Planets()[0].GetComponent<Rigidbody>();
         planet.transform.rotation = new Quaternion(0.70710677f, 0, 0, 0.70710677f);
+        float along = planet.velocity.z;
         world.addRelativeForce(Vector3.forward, 10, 2);
         Assert.Equal(GameObject.FindGameObjectsWithTag("Celestial Body").Last().GetComponent<Rigidbody>().velocity.magnitude, world.speed);
-        Assert.Equal(2, planet.mass);
+        Assert.Equal(1000, sun.mass);
         Play("");
-        Assert.Equal(-0.1, planet.velocity.y, 1e-5);
-        float along = planet.velocity.z;
+        Assert.Equal(0.1, sun.velocity.z, 1e-5);
+        Assert.Equal(0, (sun.position - Find<Transform>("Light").position).magnitude, 1e-4);
+        Assert.Equal(along + 0.1, planet.velocity.z, 1e-4);
         world.addForce(Vector3.forward, 10);
         Play("");
-        Assert.Equal(-0.1, planet.velocity.y, 1e-5);
-        Assert.Equal(along + 0.1, planet.velocity.z, 1e-4);
+        Assert.Equal(along + 0.3, planet.velocity.z, 1e-4);
     }
 }

@@ -7,7 +7,13 @@ namespace UnityEngine;
 
 public enum RigidbodyConstraints
 {
-    FreezePosition = 14
+    None
+}
+
+public enum ForceMode
+{
+    Force,
+    VelocityChange
 }
 
 public class SphereCollider : Component
@@ -36,8 +42,7 @@ public class Rigidbody : Component
         set => transform.position = value;
     }
 
-    public void AddForce(Vector3 f) => force += f;
-    public void AddRelativeForce(Vector3 f) => force += transform.rotation * f;
+    public void AddForce(Vector3 f, ForceMode mode = ForceMode.Force) => force += mode == ForceMode.Force ? f : f * (mass / Time.deltaTime);
     public void AddTorque(Vector3 t) => torque += t;
 
     // One physics step: every body moves, then touches that began send OnCollisionEnter to both.
@@ -91,10 +96,6 @@ public class Rigidbody : Component
         angularVelocity += torque * (1 / mass * dt);
         force = Vector3.zero;
         torque = Vector3.zero;
-        if (constraints == RigidbodyConstraints.FreezePosition)
-        {
-            velocity = Vector3.zero;
-        }
         position += velocity * dt;
         float turn = angularVelocity.magnitude * dt;
         if (turn > 0)
