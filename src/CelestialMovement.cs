@@ -24,18 +24,16 @@ public class CelestialMovement : MonoBehaviour
     /// </summary>
     public void addRelativeForce(Vector3 Moveaxis, float force, float mass)
     {
-        Vector3 movement = Moveaxis;
         Bodies = GameObject.FindGameObjectsWithTag("Celestial Body");
         
 
         foreach(GameObject CelestialBody in Bodies)
         {
-            GameObject body = CelestialBody.gameObject;
-            rb = body.gameObject.GetComponent<Rigidbody>();
+            rb = CelestialBody.GetComponent<Rigidbody>();
 
             // The force is scaled by the body's mass over the caller's, so everything moves
             // alike in world space and keeps its own mass.
-            rb.AddForce(movement * (force * rb.mass / mass));
+            rb.AddForce(Moveaxis * (force * rb.mass / mass));
             // speed keeps the velocity of the last body in the loop, which the display reads as
             // the ship's speed.
             speed = rb.velocity.magnitude;
@@ -43,16 +41,14 @@ public class CelestialMovement : MonoBehaviour
     }
     public void addForce(Vector3 Moveaxis, float force)
     {
-        Vector3 movement = Moveaxis;
         Bodies = GameObject.FindGameObjectsWithTag("Celestial Body");
 
 
         foreach (GameObject CelestialBody in Bodies)
         {
-            GameObject body = CelestialBody.gameObject;
-            rb = body.gameObject.GetComponent<Rigidbody>();
+            rb = CelestialBody.GetComponent<Rigidbody>();
 
-            rb.AddForce(movement * force);
+            rb.AddForce(Moveaxis * force);
         }
     }
 }

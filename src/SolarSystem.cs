@@ -33,7 +33,7 @@ public class SolarSystem : MonoBehaviour
     void makeSun()
     {
         GameObject sun = GameObject.CreatePrimitive(PrimitiveType.Sphere);
-        sun.transform.position = new Vector3(transform.position.x,transform.position.y,transform.position.z);
+        sun.transform.position = transform.position;
         sun.transform.localScale = new Vector3(1000f,1000f,1000f);
         //sim
         oldPos = sun.transform.position + new Vector3(sun.transform.localScale.x / 2, 0, 0);
