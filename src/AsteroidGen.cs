@@ -45,10 +45,10 @@ public class AsteroidGen : MonoBehaviour
                     {
                         GameObject astThing = Instantiate(asteroid, new Vector3(k, i, j), Quaternion.identity);
                         astThing.transform.SetParent(gameObject.transform);
-                        astThing.gameObject.tag = "Celestial Body";
+                        astThing.tag = "Celestial Body";
                         // Layer 9 and the tag put asteroids with the planets, so the gravity,
                         // thrust and nearest-body code all see them.
-                        astThing.gameObject.layer = 9;
+                        astThing.layer = 9;
                         Rigidbody rb = astThing.AddComponent<Rigidbody>();
                         rb.useGravity = false;
                         rb.drag = 0.001f;

@@ -20,8 +20,8 @@ public class Controller : MonoBehaviour
     void Start()
     {
         rb = GetComponent<Rigidbody>();
-        CM = Celestial.gameObject.GetComponent<CelestialMovement>();
-        cRb = Celestial.gameObject.GetComponent<Rigidbody>();
+        CM = Celestial.GetComponent<CelestialMovement>();
+        cRb = Celestial.GetComponent<Rigidbody>();
         psmain = engine.main;
     }
 

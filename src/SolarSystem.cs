@@ -44,11 +44,11 @@ public class SolarSystem : MonoBehaviour
             Attractor Gravity = sun.AddComponent<Attractor>();
             Gravity.rb = oRb;
         }
-        sun.gameObject.layer = 9;
-        sun.gameObject.tag = "Celestial Body";
+        sun.layer = 9;
+        sun.tag = "Celestial Body";
         oRb.mass = 1000f;
         oRb.useGravity = false;
-        sun.gameObject.name = "Sun";
+        sun.name = "Sun";
         sun.GetComponent<Renderer>().material = sunMat;
         light.transform.position = sun.transform.position;
         light.transform.SetParent(sun.transform);
@@ -62,14 +62,14 @@ public class SolarSystem : MonoBehaviour
         // oldPos is advanced inline, so each planet sits 200 to 1000 units farther along x than
         // the last: the first at 200 to 1000 from the sun's surface.
         obj.transform.position = new Vector3(oldPos.x += Random.Range(200f,1000f),oldPos.y,oldPos.z);
-        obj.gameObject.name = names[Random.Range(0,names.Length)];
+        obj.name = names[Random.Range(0,names.Length)];
         obj.transform.parent = gameObject.transform;
         //sim
         Rigidbody oRb = obj.AddComponent<Rigidbody>();
         if (sim)
         {
             Attractor oGravity = obj.AddComponent<Attractor>();
-            obj.gameObject.tag = "Celestial Body";
+            obj.tag = "Celestial Body";
             // Every planet starts with the same sideways speed along z, which orbits only at the
             // distance that speed suits.
             oRb.velocity = new Vector3(0, 0, StartVel);
@@ -80,8 +80,8 @@ public class SolarSystem : MonoBehaviour
         }
         // The tag is set in both branches so the navigation display finds planets even without
         // sim.
-        obj.gameObject.tag = "Celestial Body";
-        obj.gameObject.layer = 9;
+        obj.tag = "Celestial Body";
+        obj.layer = 9;
         oRb.useGravity = false;
         //size
         oldPos = obj.transform.position;

@@ -38,7 +38,7 @@ public class orbitThing : MonoBehaviour
         indicatorObj.transform.position = transform.position;
         // The tag lets attracting bodies pull the indicator, while attract off stops it pulling
         // back.
-        indicatorObj.gameObject.tag = "Celestial Body";
+        indicatorObj.tag = "Celestial Body";
         indicatorRb =indicatorObj.AddComponent<Rigidbody>();
         indicatorAt = indicatorObj.AddComponent<Attractor>();
         indicatorAt.rb = indicatorRb;

@@ -36,7 +36,7 @@ public class targetManager : MonoBehaviour
             }
         }
         // closest stays null when no tagged body exists, so this line needs at least one.
-        objText.text = "Closest Object: " + closest.gameObject.name;
+        objText.text = "Closest Object: " + closest.name;
         return closest;
     }
 }

@@ -58,7 +58,6 @@ public class GameObject : Object
     }
 
     public bool activeSelf { get; private set; } = true;
-    public GameObject gameObject => this;
     public Transform transform => (Transform)components[0];
 
     public static GameObject CreatePrimitive(PrimitiveType type)
